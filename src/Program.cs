@@ -1,7 +1,10 @@
 using Zaltavex.ExchangeMigratorConsole.Core.ApplicationInternals;
 using Zaltavex.ExchangeMigratorConsole.Gui.Forms;
-using Zaltavex.ExchangeMigratorLib.MigrationCore.Singletons.Logger;
+using Zaltavex.ExchangeMigratorConsole.Localization;
+using Zaltavex.ExchangeMigratorJournal.Settings;
+using Zaltavex.ExchangeMigratorLib.MigrationCore.Singletons;
 using System;
+using System.IO;
 using System.Threading;
 using System.Windows.Forms;
 
@@ -18,6 +21,7 @@ namespace Zaltavex.ExchangeMigratorConsole
     /// </summary>
     private const int c_waitTime = 32;
     private static Mutex m_guardingMutex;
+    private static FileStream m_guardingFile;
 
     /// <summary>
     /// The main entry point for the application.
@@ -110,7 +114,24 @@ namespace Zaltavex.ExchangeMigratorConsole
       // Keeps the mutex object reachable for the whole run so collection cannot drop it while the
       // wizard is open.
       GC.KeepAlive(m_guardingMutex);
-      return mutexGiven;
+      // Mono keeps a named mutex within its process, so a lock on a file in the data folder also
+      // guards against a second copy there.
+      return mutexGiven && LockGuardingFile();
+    }
+
+    static bool LockGuardingFile()
+    {
+      try
+      {
+        m_guardingFile = new FileStream(Path.Combine(MigratorSettings.DataFolder, "migrator.lock"),
+          FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite);
+        m_guardingFile.Lock(0, 1);
+        return true;
+      }
+      catch (IOException)
+      {
+        return false;
+      }
     }
 
     /// <summary>
@@ -145,7 +166,8 @@ namespace Zaltavex.ExchangeMigratorConsole
 
     private static void ShowCriticalException(string message, bool localized)
     {
-
+      MessageBox.Show(localized ? TextTranslator.Instance.GetText(message) : message, "ZaltaVex Exchange Migrator",
+        MessageBoxButtons.OK, MessageBoxIcon.Error);
     }
     #endregion UnhandledExceptionHandling
   }

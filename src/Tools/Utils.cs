@@ -50,7 +50,7 @@ namespace Zaltavex.ExchangeMigratorConsole.Tools
       return retStr;
     }
 
-    public static string Colon (string text)
+    public static string Colon (this string text)
     {
       return $"{text}:";
     }

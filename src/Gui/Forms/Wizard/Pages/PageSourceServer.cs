@@ -49,6 +49,7 @@ namespace Zaltavex.ExchangeMigratorConsole.Gui.Forms.Wizard.Pages {
             gbDirectoryService.Text = TextTranslator.Instance.GetText("SOURCE_SERVER_GB_DIRECTORY_SERVICE");
             gbExchangeAdministrator.Text = TextTranslator.Instance.GetText("SOURCE_SERVER_GB_EXCHANGESERVER_ADMINISTRATOR");
             gbExchangeLocation.Text = TextTranslator.Instance.GetText("SOURCE_SERVER_GB_EXCHANGESERVER_LOCATION");
+            btnMakeEwsLink.Text = TextTranslator.Instance.GetText("SOURCE_SERVER_EXCHANGESERVER_MAKEEWSLINK");
 
             #region Combos
 
@@ -571,6 +572,7 @@ namespace Zaltavex.ExchangeMigratorConsole.Gui.Forms.Wizard.Pages {
         private Label label1;
         private ToolTip toolTipSourceServer;
         private CheckBox cbExchangeServerUseStandardPath;
+        private Button btnMakeEwsLink;
 
         /// <summary>
         /// Clean up any resources being used.
@@ -598,6 +600,7 @@ namespace Zaltavex.ExchangeMigratorConsole.Gui.Forms.Wizard.Pages {
             this.cbExchangeServerUseStandardPath = new CheckBox();
             this.cbExchangeServerUseSsl = new CheckBox();
             this.tbExchangeServerLocation = new TextBox();
+            this.btnMakeEwsLink = new Button();
             this.gbExchangeAdministrator = new GroupBox();
             this.tableLayoutPanel3 = new TableLayoutPanel();
             this.lbExchangeAdminUsername = new Label();
@@ -689,6 +692,7 @@ namespace Zaltavex.ExchangeMigratorConsole.Gui.Forms.Wizard.Pages {
             this.tableLayoutPanel2.Controls.Add(this.comboExchangeServerVersion, 1, 1);
             this.tableLayoutPanel2.Controls.Add(this.tableLayoutPanel5, 1, 2);
             this.tableLayoutPanel2.Controls.Add(this.tbExchangeServerLocation, 1, 0);
+            this.tableLayoutPanel2.Controls.Add(this.btnMakeEwsLink, 0, 2);
             this.tableLayoutPanel2.Dock = DockStyle.Fill;
             this.tableLayoutPanel2.Location = new System.Drawing.Point(3, 16);
             this.tableLayoutPanel2.Name = "tableLayoutPanel2";
@@ -787,6 +791,16 @@ namespace Zaltavex.ExchangeMigratorConsole.Gui.Forms.Wizard.Pages {
             this.tbExchangeServerLocation.Size = new System.Drawing.Size(330, 20);
             this.tbExchangeServerLocation.TabIndex = 0;
             this.tbExchangeServerLocation.Enter += new EventHandler(this.OnTextBoxEnter);
+            // 
+            // btnMakeEwsLink
+            // 
+            this.btnMakeEwsLink.Anchor = AnchorStyles.Right;
+            this.btnMakeEwsLink.Location = new System.Drawing.Point(216, 64);
+            this.btnMakeEwsLink.Name = "btnMakeEwsLink";
+            this.btnMakeEwsLink.Size = new System.Drawing.Size(117, 22);
+            this.btnMakeEwsLink.TabIndex = 5;
+            this.btnMakeEwsLink.UseVisualStyleBackColor = true;
+            this.btnMakeEwsLink.Click += new EventHandler(this.OnBtnMakeEwsLinkClick);
             // 
             // gbExchangeAdministrator
             // 

@@ -97,13 +97,12 @@ namespace Zaltavex.ExchangeMigratorConsole.Gui.Forms.Wizard.Pages
             cbZaltaVexServerAdminUseEmailAddress.Checked = MigratorSettings.Instance.ZaltavexServerAdminLoginWithEmail;
             tbZaltaVexServerAdminPassword.Text = MigratorSettings.Instance.ZaltavexServerAdminPassword;
             tbZaltaVexServerAdminUsername.Text = MigratorSettings.Instance.ZaltavexServerAdminUsername;
-            // Setting the port here can raise no CheckedChanged, because the SSL box is loaded on
-            // a later line. If the two lines were reordered, loading the SSL state would rewrite
-            // the stored port.
+            // The SSL box is loaded before the port: its CheckedChanged rewrites the port, so the
+            // stored port must be set after it.
+            cbZaltaVexServerUseSsl.Checked = MigratorSettings.Instance.ZaltavexServerUseSsl;
             nudZaltaVexServerPort.Value = MigratorSettings.Instance.ZaltavexServerControlPort;
             tbZaltaVexServerLocation.Text = MigratorSettings.Instance.ZaltavexServerLocation;
             tbZaltaVexServerMailPath.Text = MigratorSettings.Instance.ZaltavexServerMailPath;
-            cbZaltaVexServerUseSsl.Checked = MigratorSettings.Instance.ZaltavexServerUseSsl;
             tbExchangeSourcePublicFoldersAddress.Text = MigratorSettings.Instance.ExchangeSourcePublicFoldersAddress;
 
             // When the source Exchange server's certificate is trusted, trust is forced on for the

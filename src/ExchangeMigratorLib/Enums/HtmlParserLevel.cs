@@ -1,0 +1,9 @@
+namespace Zaltavex.ExchangeMigratorLib.Enums
+{
+  public enum HtmlParserLevel
+  {
+    InbuiltHtmlParser,
+    NativeHtmlParser,
+    NoParser
+  }
+}

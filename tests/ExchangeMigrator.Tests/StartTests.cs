@@ -1,0 +1,9 @@
+using Xunit;
+namespace Zaltavex.ExchangeMigrator.Tests
+{
+  public class StartTests
+  {
+    [Fact]
+    public void Placeholder() { }
+  }
+}
