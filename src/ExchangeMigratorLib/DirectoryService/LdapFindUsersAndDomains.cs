@@ -59,10 +59,13 @@ namespace Zaltavex.ExchangeMigratorLib.DirectoryService
       }
     }
 
+    /// <summary>
+    /// Null when the entry has no value; Mono gives no collection at all for a missing attribute.
+    /// </summary>
     private static object First(SearchResult result, string name)
     {
       ResultPropertyValueCollection values = result.Properties[name];
-      return values.Count != 0 ? values[0] : null;
+      return values != null && values.Count != 0 ? values[0] : null;
     }
 
     private static MigratedItemType GetItemType(SearchResult result)

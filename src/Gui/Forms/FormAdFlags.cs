@@ -37,7 +37,6 @@ namespace Zaltavex.ExchangeMigratorConsole.Gui.Forms
         flpFlags.Controls.Add(new CheckBox
         {
           AutoSize = true,
-          Name = "cb" + s_flags[i],
           Text = s_flagNames[i],
           Tag = s_flags[i],
           Checked = (authenticationTypes & s_flags[i]) == s_flags[i]

@@ -1,9 +1,0 @@
-using Xunit;
-namespace Zaltavex.ExchangeMigrator.Tests
-{
-  public class StartTests
-  {
-    [Fact]
-    public void Placeholder() { }
-  }
-}
