@@ -35,6 +35,34 @@ namespace Zaltavex.ExchangeMigrator.Tests
 
         TestSupport.Find<TextBox>(page, "tbLdapAdminPassword").Text = "wrong";
         Assert.Equal("Active Directory server could not be contacted because: Invalid Credentials", TestSupport.Answer(test.PerformClick));
+
+        TextBox location = TestSupport.Find<TextBox>(page, "tbLdapLocation");
+        location.Text = string.Empty;
+        test.PerformClick();
+        Assert.Equal(System.Drawing.Color.LightPink, location.BackColor);
+        Assert.True(page.Enabled);
+      }
+    }
+
+    [Fact]
+    public void NextFindsTheDomainsForTheTargetPageAndStaysWhenTheDirectoryRefuses()
+    {
+      using (var wizard = new FormWizardMain())
+      {
+        wizard.Show();
+        Panel pages = TestSupport.Find<Panel>(wizard, "pnlPage");
+        Button next = TestSupport.Find<Button>(wizard, "btnRight");
+        next.PerformClick();
+        TestSupport.Find<TextBox>(wizard, "tbLdapAdminPassword").Text = "wrong";
+        Assert.EndsWith("Invalid Credentials", TestSupport.Answer(next.PerformClick));
+        TestSupport.PumpUntil(() => next.Enabled);
+        Assert.IsType<PageSourceServer>(pages.Controls[0]);
+
+        TestSupport.Find<TextBox>(wizard, "tbLdapAdminPassword").Text = "Directory1";
+        next.PerformClick();
+        TestSupport.PumpUntil(() => pages.Controls[0] is PageTargetServer);
+        Assert.Equal(new[] { "alpha.test", "beta.test" },
+          TestSupport.Find<ComboBox>(wizard, "comboPublicFoldersTargetDomain").Items.Cast<string>().OrderBy(name => name));
       }
     }
 
