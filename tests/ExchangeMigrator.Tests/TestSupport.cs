@@ -26,6 +26,9 @@ namespace Zaltavex.ExchangeMigrator.Tests
       AppCore.Instance.StartApplication();
     }
 
+    /// <summary>
+    /// Does nothing itself: the first call runs the static constructor, once for all tests.
+    /// </summary>
     public static void Start()
     {
     }
