@@ -95,10 +95,7 @@ class Handler(BaseHTTPRequestHandler):
         return folder_id.rstrip("/"), path
 
     def describe(self, folder_id, path):
-        entries = os.listdir(path)
-        return ET.Element("Folder", Id=folder_id, DisplayName=os.path.basename(path.rstrip("/")),
-                          ChildFolderCount=str(sum(os.path.isdir(os.path.join(path, e)) for e in entries)),
-                          TotalCount=str(sum(e.endswith(".eml") for e in entries)))
+        return ET.Element("Folder", Id=folder_id, DisplayName=os.path.basename(path.rstrip("/")))
 
     def page(self, request, answer, rows):
         offset, size = int(request.get("Offset", 0)), int(request.get("MaxEntries", 100))

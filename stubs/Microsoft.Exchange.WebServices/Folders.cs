@@ -36,14 +36,10 @@ namespace Microsoft.Exchange.WebServices.Data
     {
       Id = new FolderId((string)folder.Attribute("Id"));
       DisplayName = (string)folder.Attribute("DisplayName");
-      ChildFolderCount = (int)folder.Attribute("ChildFolderCount");
-      TotalCount = (int)folder.Attribute("TotalCount");
     }
 
     public FolderId Id { get; private set; }
     public string DisplayName { get; private set; }
-    public int ChildFolderCount { get; private set; }
-    public int TotalCount { get; private set; }
 
     public static Folder Bind(ExchangeService service, WellKnownFolderName name)
     {
