@@ -1,8 +1,8 @@
 #!/usr/bin/env python3
 """Plain stand-in for the Exchange server, for the EWS replacement in stubs/Microsoft.Exchange.WebServices.
 
-A small HTTP server on 127.0.0.1 that answers each POSTed XML request (any path, such as
-/EWS/exchange.asmx) from a folder of mailboxes: DATA/mailboxes/<smtp address>/ holds a mailbox's
+A small HTTP server on 127.0.0.1 that answers each XML request POSTed to /EWS/exchange.asmx
+(404 on any other path) from a folder of mailboxes: DATA/mailboxes/<smtp address>/ holds a mailbox's
 folder tree of .eml files, DATA/public/ the public folders. It checks the administrator's
 credentials (Basic authentication, "DOMAIN\\user" or "user"), and finds the impersonated mailbox by
 the id its impersonation type names (SMTP address, principal name or SID), read from the directory
@@ -45,6 +45,8 @@ def read_directory(path):
 class Handler(BaseHTTPRequestHandler):
     def do_POST(self):
         body = self.rfile.read(int(self.headers.get("Content-Length", 0)))
+        if self.path.lower() != "/ews/exchange.asmx":
+            return self.fail(404, "Not Found")
         if not self.authorized():
             return self.fail(401, "Unauthorized")
         try:

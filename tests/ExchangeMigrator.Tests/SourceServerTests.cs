@@ -135,6 +135,9 @@ namespace Zaltavex.ExchangeMigrator.Tests
       Assert.Equal("https://mail.corp.test/EWS/exchange.asmx", ExchangeConnection.GetServiceUrl("mail.corp.test", true, true));
       Assert.Equal("http://mail.corp.test/EWS/exchange.asmx", ExchangeConnection.GetServiceUrl("mail.corp.test", true, false));
       Assert.Equal("https://mail.corp.test/ews/Service.asmx", ExchangeConnection.GetServiceUrl("https://mail.corp.test/ews/Service.asmx", false, true));
+      Assert.Equal("http://mail.corp.test/EWS/exchange.asmx", ExchangeConnection.GetServiceUrl("mail.corp.test/EWS/exchange.asmx", false, false));
+      Assert.Equal("https://mail.corp.test/EWS/exchange.asmx", ExchangeConnection.GetServiceUrl("mail.corp.test/EWS/exchange.asmx", true, true));
+      Assert.Equal("http://mail.corp.test/ews/Exchange.asmx", ExchangeConnection.GetServiceUrl("http://mail.corp.test/ews/Exchange.asmx", true, true));
     }
 
     [Fact]

@@ -22,13 +22,17 @@ namespace Zaltavex.ExchangeMigratorLib.DirectoryService
     private const long c_roomMailbox = 16;
     private const long c_equipmentMailbox = 32;
 
+    // With a page size the search pages through every result instead of stopping at the
+    // server's limit (1000 entries in Active Directory).
+    private const int c_pageSize = 500;
+
     protected override void DoWork(List<string> errorMessages)
     {
       var domains = new Dictionary<string, MigratedDomain>(StringComparer.OrdinalIgnoreCase);
 
       using (DirectoryEntry entry = LdapVerifySettingsAsync.OpenDirectory())
       using (var searcher = new DirectorySearcher(entry, c_filter,
-        new[] { "mail", "objectclass", "userprincipalname", "objectsid", "msexchrecipienttypedetails" }))
+        new[] { "mail", "objectclass", "userprincipalname", "objectsid", "msexchrecipienttypedetails" }) { PageSize = c_pageSize })
       using (SearchResultCollection results = searcher.FindAll())
       {
         foreach (SearchResult result in results)

@@ -12,14 +12,14 @@ namespace Zaltavex.ExchangeMigratorConsole.Gui.Forms
   public class FormAdFlags : Form
   {
     // Encryption and SecureSocketsLayer are one value, so one box stands for both.
-    private static readonly AuthenticationTypes[] s_flags =
+    private static readonly AuthenticationTypes[] m_flags =
     {
       AuthenticationTypes.Anonymous, AuthenticationTypes.Delegation, AuthenticationTypes.Encryption,
       AuthenticationTypes.FastBind, AuthenticationTypes.ReadonlyServer, AuthenticationTypes.Sealing,
       AuthenticationTypes.Secure, AuthenticationTypes.ServerBind, AuthenticationTypes.Signing
     };
 
-    private static readonly string[] s_flagNames =
+    private static readonly string[] m_flagNames =
     {
       "Anonymous", "Delegation", "Encryption | Ssl", "FastBind", "ReadOnly", "Sealing", "Secure", "ServerBind", "Signing"
     };
@@ -32,14 +32,14 @@ namespace Zaltavex.ExchangeMigratorConsole.Gui.Forms
       btnCancel.Text = TextTranslator.Instance.GetText("BTN_CANCEL");
 
       LdapAuthenticationTypes = authenticationTypes;
-      for (int i = 0; i < s_flags.Length; i++)
+      for (int i = 0; i < m_flags.Length; i++)
       {
         flpFlags.Controls.Add(new CheckBox
         {
           AutoSize = true,
-          Text = s_flagNames[i],
-          Tag = s_flags[i],
-          Checked = (authenticationTypes & s_flags[i]) == s_flags[i]
+          Text = m_flagNames[i],
+          Tag = m_flags[i],
+          Checked = (authenticationTypes & m_flags[i]) == m_flags[i]
         });
       }
     }

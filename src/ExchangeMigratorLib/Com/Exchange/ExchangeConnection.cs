@@ -9,12 +9,16 @@ namespace Zaltavex.ExchangeMigratorLib.Com.Exchange
   /// </summary>
   public static class ExchangeConnection
   {
+    private const string c_standardPath = "/EWS/exchange.asmx";
+
     /// <summary>
-    /// The location as typed, or with the standard path http(s)://location/EWS/exchange.asmx.
+    /// The location, with http(s):// when it has no scheme, and with the standard path
+    /// /EWS/exchange.asmx added when it does not end with it already.
     /// </summary>
     public static string GetServiceUrl(string location, bool useStandardPath, bool useSsl)
     {
-      return useStandardPath ? string.Format("{0}://{1}/EWS/exchange.asmx", useSsl ? "https" : "http", location) : location;
+      string url = location.Contains("://") ? location : string.Format("{0}://{1}", useSsl ? "https" : "http", location);
+      return useStandardPath && !url.EndsWith(c_standardPath, StringComparison.OrdinalIgnoreCase) ? url + c_standardPath : url;
     }
 
     /// <summary>
