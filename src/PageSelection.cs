@@ -78,15 +78,23 @@ namespace
         /// </summary>
         private void OnFilterFoundUsersKeyUp( object sender, KeyEventArgs e )
         {
-            m_filters[comboSelectionDomain.SelectedIndex].Item1 =
-                tbFilterFoundUsers.Text;
+            // With no domain found, the combo index is -1 and there is no filter pair to keep.
+            if ( comboSelectionDomain.SelectedIndex >= 0 )
+            {
+                m_filters[comboSelectionDomain.SelectedIndex].Item1 =
+                    tbFilterFoundUsers.Text;
+            }
             FilterFoundUsers();
         }
 
         private void OnFilterSelectedUsersKeyUp( object sender, KeyEventArgs e )
         {
-            m_filters[comboSelectionDomain.SelectedIndex].Item2 =
-                tbFilterSelectedUsers.Text;
+            // With no domain found, the combo index is -1 and there is no filter pair to keep.
+            if ( comboSelectionDomain.SelectedIndex >= 0 )
+            {
+                m_filters[comboSelectionDomain.SelectedIndex].Item2 =
+                    tbFilterSelectedUsers.Text;
+            }
             FilterSelectedUsers();
         }
 
@@ -245,7 +253,9 @@ namespace
                     string filter = String.Format( "Address LIKE '{0}'",
                         EscapeLikeValue( gridRow.Cells[0].Value as string ) );
                     DataRow[] dataRows = sourceTable.Select( filter );
-                    DataRow dataRow = dataRows[0];
+                    // Items may share a source address, so each grid row takes the first match
+                    // that no earlier grid row has taken.
+                    DataRow dataRow = Array.Find( dataRows, row => !toRemoveList.Contains( row ) );
 
                     // ImportRow adds a copy to the target table, so the original row still has to
                     // be removed from the source.
@@ -440,7 +450,7 @@ namespace
             /// <summary>
             /// Maps selected addresses back to the domain's items. Rows with an empty address, or
             /// with an address that no item matches, are skipped. When several items share a source
-            /// address, Find returns the first one.
+            /// address, each row takes the first of them that no earlier row has taken.
             /// </summary>
             public List<ItemBase> GetSelectedItems()
             {
@@ -452,7 +462,8 @@ namespace
 
                     if ( !String.IsNullOrEmpty( address ) )
                     {
-                        foundItem = m_domain.Items.Find( item => item.SourceAddress == address );
+                        foundItem = m_domain.Items.Find( item => item.SourceAddress == address &&
+                                                                 !selectedItems.Contains( item ) );
                         if ( foundItem != null )
                         {
                             selectedItems.Add( foundItem );

@@ -80,9 +80,9 @@ namespace Zaltavex.ExchangeMigratorConsole.Localization
             ls.Count > 0 &&
             ls[0].ChildNodes != null)
         {
-          // Only direct children of the first top-level node are read; the key is the first
-          // attribute, the value the element text.
-          foreach (XmlNode node in xmlDoc.ChildNodes[0].ChildNodes)
+          // Only direct children of the root element are read, so an XML declaration or comment
+          // before it is skipped; the key is the first attribute, the value the element text.
+          foreach (XmlNode node in xmlDoc.DocumentElement.ChildNodes)
           {
             XmlAttributeCollection attrs = node.Attributes;
 

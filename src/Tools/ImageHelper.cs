@@ -44,6 +44,7 @@ namespace Zaltavex.ExchangeMigratorConsole.Tools
         m_icons.Add("review", GetIcon(9, 1));
         m_icons.Add("migration", GetIcon(3, 3));
         m_icons.Add("summary", GetIcon(3, 6));
+        img.Dispose();
       }
     }
 
@@ -73,6 +74,7 @@ namespace Zaltavex.ExchangeMigratorConsole.Tools
             new Rectangle(x * 80, (y * 50) + ((y - 1) * 30), 80, 40),
             GraphicsUnit.Pixel);
         }
+        source.Dispose();
       }
 
       return dest;
@@ -109,6 +111,8 @@ namespace Zaltavex.ExchangeMigratorConsole.Tools
         if (imageStream != null)
         {
           retVal = new Icon(imageStream);
+          // The icon has read its data, so the stream is no longer needed.
+          imageStream.Dispose();
         }
       }
 

@@ -26,7 +26,8 @@ namespace Zaltavex.ExchangeMigrator.Tests
     [Fact]
     public void LdapTestSucceedsWithTheRightAccountAndGivesTheServersReasonOtherwise()
     {
-      var page = new PageSourceServer { PageParent = new TestSupport.PageParent() };
+      var parent = new TestSupport.PageParent();
+      var page = new PageSourceServer { PageParent = parent };
       using (TestSupport.Host(page))
       {
         page.Init();
@@ -41,6 +42,7 @@ namespace Zaltavex.ExchangeMigrator.Tests
         test.PerformClick();
         Assert.Equal(System.Drawing.Color.LightPink, location.BackColor);
         Assert.True(page.Enabled);
+        Assert.Null(parent.Operations.Last());
       }
     }
 

@@ -22,7 +22,8 @@ namespace Zaltavex.ExchangeMigrator.Tests
     [Fact]
     public void TestSucceedsWithTheRightAccountAndGivesTheServersReasonOtherwise()
     {
-      var page = new PageTargetServer { PageParent = new TestSupport.PageParent() };
+      var parent = new TestSupport.PageParent();
+      var page = new PageTargetServer { PageParent = parent };
       using (TestSupport.Host(page))
       {
         page.Init();
@@ -33,6 +34,11 @@ namespace Zaltavex.ExchangeMigrator.Tests
         TestSupport.Find<TextBox>(page, "tbZaltaVexServerAdminDomain").Text = "other.test";
         Assert.Equal("ZaltaVex server could not be contacted because: Login failed: wrong user name or password",
           TestSupport.Answer(test.PerformClick));
+
+        TestSupport.Find<TextBox>(page, "tbZaltaVexServerLocation").Text = string.Empty;
+        test.PerformClick();
+        Assert.True(page.Enabled);
+        Assert.Null(parent.Operations[parent.Operations.Count - 1]);
       }
     }
 

@@ -30,6 +30,11 @@ namespace Zaltavex.ExchangeMigrator.Tests
       Assert.Equal("ZaltaVex Exchange Migrator", TextTranslator.Instance.GetText("APP_TITLE"));
       Assert.Equal(80, ImageHelper.Instance.GetIcon("summary").Width);
       Assert.Equal(7, new PageManager().GoThroughBarPanels().Cast<object>().Count());
+
+      var translator = (TextTranslator)System.Activator.CreateInstance(typeof(TextTranslator), true);
+      translator.Initialize(new System.IO.MemoryStream(System.Text.Encoding.UTF8.GetBytes(
+        "<?xml version=\"1.0\" encoding=\"utf-8\"?><texts><text key=\"BTN_ADD\">Add</text></texts>")));
+      Assert.Equal("Add", translator.GetText("BTN_ADD"));
     }
 
     [Fact]
@@ -120,6 +125,7 @@ namespace Zaltavex.ExchangeMigrator.Tests
     public void SelectionFiltersAndMovesUsersAndJournalsThem()
     {
       MigratedDomain domain = FoundDomain("alpha.test", "alice", "bob", "bobby", "carol");
+      domain.Items.Add(new ItemBase { SourceAddress = "bobby@alpha.test", Type = MigratedItemType.Room });
       MigratorSettings.Instance.StartNewMigration = true;
       var page = new PageSelection();
       using (TestSupport.Host(page))
@@ -127,25 +133,27 @@ namespace Zaltavex.ExchangeMigrator.Tests
         page.Init();
         DataGridView found = TestSupport.Find<DataGridView>(page, "gridFoundUsers");
         DataGridView selected = TestSupport.Find<DataGridView>(page, "gridSelectedUsers");
-        Assert.Equal(new[] { "alice@alpha.test", "bob@alpha.test", "bobby@alpha.test", "carol@alpha.test" }, Addresses(found));
+        Assert.Equal(new[] { "alice@alpha.test", "bob@alpha.test", "bobby@alpha.test", "carol@alpha.test", "bobby@alpha.test" }, Addresses(found));
 
         TextBox filter = TestSupport.Find<TextBox>(page, "tbFilterFoundUsers");
         filter.Text = "bob";
         typeof(Control).GetMethod("OnKeyUp", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
           .Invoke(filter, new object[] { new KeyEventArgs(Keys.B) });
-        Assert.Equal(new[] { "bob@alpha.test", "bobby@alpha.test" }, Addresses(found));
+        Assert.Equal(new[] { "bob@alpha.test", "bobby@alpha.test", "bobby@alpha.test" }, Addresses(found));
 
         TestSupport.Find<Button>(page, "btnAddAllUsers").PerformClick();
-        Assert.Equal(new[] { "bob@alpha.test", "bobby@alpha.test" }, Addresses(selected));
+        Assert.Equal(new[] { "bob@alpha.test", "bobby@alpha.test", "bobby@alpha.test" }, Addresses(selected));
+        Assert.Empty(Addresses(found));
 
-        selected.Rows[1].Selected = true;
-        selected.Rows[0].Selected = false;
+        selected.Rows[0].Selected = true;
+        selected.Rows[1].Selected = false;
+        selected.Rows[2].Selected = false;
         TestSupport.Find<Button>(page, "btnRemoveUser").PerformClick();
-        Assert.Equal(new[] { "bob@alpha.test" }, Addresses(selected));
+        Assert.Equal(new[] { "bobby@alpha.test", "bobby@alpha.test" }, Addresses(selected));
 
         Assert.True(page.Next());
-        Assert.Equal(new[] { "bob@alpha.test" }, domain.SelectedItems.Select(item => item.SourceAddress));
-        Assert.Equal(new[] { "bob@alpha.test" }, JournalOperator.Instance.LoadSelection("alpha.test"));
+        Assert.Equal(new[] { domain.Items[2], domain.Items[5] }, domain.SelectedItems);
+        Assert.Equal(new[] { "bobby@alpha.test", "bobby@alpha.test" }, JournalOperator.Instance.LoadSelection("alpha.test"));
       }
     }
 

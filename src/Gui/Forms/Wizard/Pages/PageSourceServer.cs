@@ -88,8 +88,8 @@ namespace Zaltavex.ExchangeMigratorConsole.Gui.Forms.Wizard.Pages {
         /// <param name="sender"></param>
         /// <param name="e"></param>
         private void OnBtnLdapTestClick(object sender, EventArgs e) {
-            // If VerifyLdap fails, no operation starts and the completion handler, which calls
-            // OperationEnded, does not run.
+            // If VerifyLdap fails, no operation starts, so OperationEnded is called here instead of
+            // in the completion handler.
             PageParent.OperationInProgress("LDAP test");
             // Fields are saved before the test starts, and the operation is built without
             // arguments.
@@ -102,6 +102,8 @@ namespace Zaltavex.ExchangeMigratorConsole.Gui.Forms.Wizard.Pages {
                 m_ldapVerifySettings.AsyncOperationCompleted +=
                     OnVerifySettingsAsyncOperationCompleted;
                 m_ldapVerifySettings.BeginAsyncOperation();
+            } else {
+                PageParent.OperationEnded();
             }
         }
 

@@ -266,11 +266,15 @@ namespace Zaltavex.ExchangeMigratorConsole.Gui.Forms.Wizard.Pages
             {
                 // The page stays disabled until the test completes, which prevents a second test
                 // or edits while one is running. If validation fails, the page stays enabled and
-                // OperationInProgress has already been signalled.
+                // the operation signalled above is ended at once.
                 this.Enabled = false;
                 m_zaltaVexTestAsync = new ZaltaVexTestAsync();
                 m_zaltaVexTestAsync.AsyncOperationCompleted += OnVerifySettingsAsyncOperationCompleted;
                 m_zaltaVexTestAsync.BeginAsyncOperation();
+            }
+            else
+            {
+                PageParent.OperationEnded();
             }
         }
 
