@@ -54,7 +54,7 @@ namespace Zaltavex.ExchangeMigratorConsole
           // Handlers are attached only after StartApplication succeeds; earlier failures go to the
           // catch below.
           Application.ApplicationExit += OnApplicationExit;
-          Application.ThreadException += OnThreadUnhandedException;
+          Application.ThreadException += OnThreadUnhandledException;
           AppDomain.CurrentDomain.UnhandledException += OnUnhandledException;
 
           Application.Run(new FormWizardMain());
@@ -89,7 +89,7 @@ namespace Zaltavex.ExchangeMigratorConsole
       ReportUnhandledException(e.ExceptionObject);
     }
 
-    static void OnThreadUnhandedException(object sender, ThreadExceptionEventArgs e)
+    static void OnThreadUnhandledException(object sender, ThreadExceptionEventArgs e)
     {
       ReportUnhandledException(e.Exception);
     }

@@ -40,14 +40,14 @@ namespace Zaltavex.ExchangeMigratorConsole.Localization
       }
     }
 
-    public void Initialize(Stream fullPath)
+    public void Initialize(Stream languageStream)
     {
       if (!m_isInitialized)
       {
         // The flag is set before loading, so a failed load still counts as initialized and a later
         // call will not retry.
         m_isInitialized = true;
-        InitializeTextDecoder(fullPath);
+        InitializeTextDecoder(languageStream);
       }
     }
 
@@ -65,7 +65,7 @@ namespace Zaltavex.ExchangeMigratorConsole.Localization
       return returnValue;
     }
 
-    private void InitializeTextDecoder(Stream fullPath)
+    private void InitializeTextDecoder(Stream languageStream)
     {
       try
       {
@@ -73,7 +73,7 @@ namespace Zaltavex.ExchangeMigratorConsole.Localization
         // No resolver, so external DTDs and entities in the language file are not fetched.
         xmlDoc.XmlResolver = null;
 
-        xmlDoc.Load(fullPath);
+        xmlDoc.Load(languageStream);
 
         XmlNodeList ls = xmlDoc.ChildNodes;
         if (ls != null &&

@@ -190,7 +190,7 @@ namespace Zaltavex.ExchangeMigrator.Tests
         Assert.DoesNotContain("alice", review);
         Assert.Contains("Public folders migration type: All folders in one group", review);
 
-        TestSupport.Find<ComboBox>(page, "cbLogLevel").SelectedIndex = 4;
+        TestSupport.Find<ComboBox>(page, "comboLogLevel").SelectedIndex = 4;
         TestSupport.Find<NumericUpDown>(page, "nudStartYear").Value = 2011;
         page.Next();
         Assert.Equal(LogLevel.Debug, MigratorSettings.Instance.CurrentLogLevel);

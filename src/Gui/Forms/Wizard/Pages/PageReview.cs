@@ -31,16 +31,16 @@ namespace Zaltavex.ExchangeMigratorConsole.Gui.Forms.Wizard.Pages
 		{
 			lbReviewCaption.Text = TextTranslator.Instance.GetText("REVIEW_BAR");
 			gbLogLevel.Text = TextTranslator.Instance.GetText("REVIEW_GB_LOGLEVEL");
-			tbLogLevel.Text = TextTranslator.Instance.GetText("REVIEW_LABEL_LOGLEVEL");
+			lbLogLevel.Text = TextTranslator.Instance.GetText("REVIEW_LABEL_LOGLEVEL");
 			gbParserOptions.Text = TextTranslator.Instance.GetText("REVIEW_GB_HTML");
-			tbParserOptions.Text = TextTranslator.Instance.GetText("REVIEW_LABEL_HTML");
+			lbParserOptions.Text = TextTranslator.Instance.GetText("REVIEW_LABEL_HTML");
 			gbStartingYear.Text = TextTranslator.Instance.GetText("REVIEW_OPTIONS");
 			lbStartingYear.Text = TextTranslator.Instance.GetText("REVIEW_STARTINGYEAR");
 
 			// The order of these entries is the contract with LoadSettings and SaveSettings: index
 			// 0 is LogLevel.Errors and index 4 is LogLevel.Debug. Reordering or inserting an item
 			// here means changing both switches.
-			cbLogLevel.Items.AddRange(new object[]
+			comboLogLevel.Items.AddRange(new object[]
 				{
 					"Errors only",
 					"High priority messages only",
@@ -50,7 +50,7 @@ namespace Zaltavex.ExchangeMigratorConsole.Gui.Forms.Wizard.Pages
 				});
 			// The index order maps to HtmlParserLevel the same way: 0 is InbuiltHtmlParser, 1 is
 			// NativeHtmlParser and 2 is NoParser.
-			cbParserOptions.Items.AddRange(new object[] { "Inbuilt HTML Parser", "Native HTML Parser", "No parser" });
+			comboParserOptions.Items.AddRange(new object[] { "Inbuilt HTML Parser", "Native HTML Parser", "No parser" });
 		}
 
 		private void LoadSettings()
@@ -59,19 +59,19 @@ namespace Zaltavex.ExchangeMigratorConsole.Gui.Forms.Wizard.Pages
 			switch(MigratorSettings.Instance.CurrentLogLevel)
 			{
 				case LogLevel.Errors:
-					cbLogLevel.SelectedIndex = 0;
+					comboLogLevel.SelectedIndex = 0;
 					break;
 				case LogLevel.High:
-					cbLogLevel.SelectedIndex = 1;
+					comboLogLevel.SelectedIndex = 1;
 					break;
 				case LogLevel.Normal:
-					cbLogLevel.SelectedIndex = 2;
+					comboLogLevel.SelectedIndex = 2;
 					break;
 				case LogLevel.Low:
-					cbLogLevel.SelectedIndex = 3;
+					comboLogLevel.SelectedIndex = 3;
 					break;
 				case LogLevel.Debug:
-					cbLogLevel.SelectedIndex = 4;
+					comboLogLevel.SelectedIndex = 4;
 					break;
 			}
 
@@ -82,13 +82,13 @@ namespace Zaltavex.ExchangeMigratorConsole.Gui.Forms.Wizard.Pages
 			switch (MigratorSettings.Instance.CurrentHtmlParserLevel)
 			{
 				case HtmlParserLevel.InbuiltHtmlParser:
-					cbParserOptions.SelectedIndex = 0;
+					comboParserOptions.SelectedIndex = 0;
 					break;
 				case HtmlParserLevel.NativeHtmlParser:
-					cbParserOptions.SelectedIndex = 1;
+					comboParserOptions.SelectedIndex = 1;
 					break;
 				case HtmlParserLevel.NoParser:
-					cbParserOptions.SelectedIndex = 2;
+					comboParserOptions.SelectedIndex = 2;
 					break;
 			}
 		}
@@ -97,7 +97,7 @@ namespace Zaltavex.ExchangeMigratorConsole.Gui.Forms.Wizard.Pages
 		{
 			// SelectedIndex is -1 when nothing is selected. It then matches no case, so the stored
 			// log level is left unchanged.
-			switch (cbLogLevel.SelectedIndex)
+			switch (comboLogLevel.SelectedIndex)
 			{
 				case 0:
 					MigratorSettings.Instance.CurrentLogLevel = LogLevel.Errors;
@@ -118,7 +118,7 @@ namespace Zaltavex.ExchangeMigratorConsole.Gui.Forms.Wizard.Pages
 
 			MigratorSettings.Instance.ExchangeServerStartYear = (int)nudStartYear.Value;
 
-			switch (cbParserOptions.SelectedIndex)
+			switch (comboParserOptions.SelectedIndex)
 			{
 				case 0:
 					MigratorSettings.Instance.CurrentHtmlParserLevel = HtmlParserLevel.InbuiltHtmlParser;
@@ -138,8 +138,8 @@ namespace Zaltavex.ExchangeMigratorConsole.Gui.Forms.Wizard.Pages
 
 		#region IPage Members
 
-		private IPageParent pageParent;
-		public IPageParent PageParent { get { return pageParent; } set { pageParent = value; } }
+		private IPageParent m_pageParent;
+		public IPageParent PageParent { get { return m_pageParent; } set { m_pageParent = value; } }
 
 		public string BarPanelText { get { return TextTranslator.Instance.GetText("REVIEW_BAR"); } }
 		public string BarPanelIcon { get { return "review"; } }
@@ -251,12 +251,12 @@ namespace Zaltavex.ExchangeMigratorConsole.Gui.Forms.Wizard.Pages
 			this.rtbReview = new System.Windows.Forms.RichTextBox();
 			this.gbLogLevel = new System.Windows.Forms.GroupBox();
 			this.tableLayoutPanel2 = new System.Windows.Forms.TableLayoutPanel();
-			this.tbLogLevel = new System.Windows.Forms.Label();
-			this.cbLogLevel = new System.Windows.Forms.ComboBox();
+			this.lbLogLevel = new System.Windows.Forms.Label();
+			this.comboLogLevel = new System.Windows.Forms.ComboBox();
 			this.gbParserOptions = new System.Windows.Forms.GroupBox();
 			this.tableLayoutPanel3 = new System.Windows.Forms.TableLayoutPanel();
-			this.cbParserOptions = new System.Windows.Forms.ComboBox();
-			this.tbParserOptions = new System.Windows.Forms.Label();
+			this.comboParserOptions = new System.Windows.Forms.ComboBox();
+			this.lbParserOptions = new System.Windows.Forms.Label();
 			this.gbStartingYear = new System.Windows.Forms.GroupBox();
 			this.tableLayoutPanel4 = new System.Windows.Forms.TableLayoutPanel();
 			this.lbStartingYear = new System.Windows.Forms.Label();
@@ -327,8 +327,8 @@ namespace Zaltavex.ExchangeMigratorConsole.Gui.Forms.Wizard.Pages
 			this.tableLayoutPanel2.ColumnCount = 2;
 			this.tableLayoutPanel2.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
 			this.tableLayoutPanel2.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
-			this.tableLayoutPanel2.Controls.Add(this.tbLogLevel, 0, 0);
-			this.tableLayoutPanel2.Controls.Add(this.cbLogLevel, 1, 0);
+			this.tableLayoutPanel2.Controls.Add(this.lbLogLevel, 0, 0);
+			this.tableLayoutPanel2.Controls.Add(this.comboLogLevel, 1, 0);
 			this.tableLayoutPanel2.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.tableLayoutPanel2.Location = new System.Drawing.Point(3, 16);
 			this.tableLayoutPanel2.Name = "tableLayoutPanel2";
@@ -338,25 +338,25 @@ namespace Zaltavex.ExchangeMigratorConsole.Gui.Forms.Wizard.Pages
 			this.tableLayoutPanel2.Size = new System.Drawing.Size(672, 25);
 			this.tableLayoutPanel2.TabIndex = 0;
 			// 
-			// tbLogLevel
+			// lbLogLevel
 			// 
-			this.tbLogLevel.AutoSize = true;
-			this.tbLogLevel.Location = new System.Drawing.Point(3, 3);
-			this.tbLogLevel.Margin = new System.Windows.Forms.Padding(3);
-			this.tbLogLevel.Name = "tbLogLevel";
-			this.tbLogLevel.Size = new System.Drawing.Size(35, 13);
-			this.tbLogLevel.TabIndex = 0;
-			this.tbLogLevel.Text = "label1";
+			this.lbLogLevel.AutoSize = true;
+			this.lbLogLevel.Location = new System.Drawing.Point(3, 3);
+			this.lbLogLevel.Margin = new System.Windows.Forms.Padding(3);
+			this.lbLogLevel.Name = "lbLogLevel";
+			this.lbLogLevel.Size = new System.Drawing.Size(35, 13);
+			this.lbLogLevel.TabIndex = 0;
+			this.lbLogLevel.Text = "label1";
 			// 
-			// cbLogLevel
+			// comboLogLevel
 			// 
-			this.cbLogLevel.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.cbLogLevel.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-			this.cbLogLevel.FormattingEnabled = true;
-			this.cbLogLevel.Location = new System.Drawing.Point(339, 3);
-			this.cbLogLevel.Name = "cbLogLevel";
-			this.cbLogLevel.Size = new System.Drawing.Size(330, 21);
-			this.cbLogLevel.TabIndex = 1;
+			this.comboLogLevel.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.comboLogLevel.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+			this.comboLogLevel.FormattingEnabled = true;
+			this.comboLogLevel.Location = new System.Drawing.Point(339, 3);
+			this.comboLogLevel.Name = "comboLogLevel";
+			this.comboLogLevel.Size = new System.Drawing.Size(330, 21);
+			this.comboLogLevel.TabIndex = 1;
 			// 
 			// gbParserOptions
 			// 
@@ -374,8 +374,8 @@ namespace Zaltavex.ExchangeMigratorConsole.Gui.Forms.Wizard.Pages
 			this.tableLayoutPanel3.ColumnCount = 2;
 			this.tableLayoutPanel3.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
 			this.tableLayoutPanel3.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
-			this.tableLayoutPanel3.Controls.Add(this.cbParserOptions, 1, 0);
-			this.tableLayoutPanel3.Controls.Add(this.tbParserOptions, 0, 0);
+			this.tableLayoutPanel3.Controls.Add(this.comboParserOptions, 1, 0);
+			this.tableLayoutPanel3.Controls.Add(this.lbParserOptions, 0, 0);
 			this.tableLayoutPanel3.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.tableLayoutPanel3.Location = new System.Drawing.Point(3, 16);
 			this.tableLayoutPanel3.Name = "tableLayoutPanel3";
@@ -385,24 +385,24 @@ namespace Zaltavex.ExchangeMigratorConsole.Gui.Forms.Wizard.Pages
 			this.tableLayoutPanel3.Size = new System.Drawing.Size(672, 25);
 			this.tableLayoutPanel3.TabIndex = 0;
 			// 
-			// cbParserOptions
+			// comboParserOptions
 			// 
-			this.cbParserOptions.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.cbParserOptions.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-			this.cbParserOptions.FormattingEnabled = true;
-			this.cbParserOptions.Location = new System.Drawing.Point(339, 3);
-			this.cbParserOptions.Name = "cbParserOptions";
-			this.cbParserOptions.Size = new System.Drawing.Size(330, 21);
-			this.cbParserOptions.TabIndex = 2;
+			this.comboParserOptions.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.comboParserOptions.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+			this.comboParserOptions.FormattingEnabled = true;
+			this.comboParserOptions.Location = new System.Drawing.Point(339, 3);
+			this.comboParserOptions.Name = "comboParserOptions";
+			this.comboParserOptions.Size = new System.Drawing.Size(330, 21);
+			this.comboParserOptions.TabIndex = 2;
 			// 
-			// tbParserOptions
+			// lbParserOptions
 			// 
-			this.tbParserOptions.AutoSize = true;
-			this.tbParserOptions.Location = new System.Drawing.Point(3, 0);
-			this.tbParserOptions.Name = "tbParserOptions";
-			this.tbParserOptions.Size = new System.Drawing.Size(35, 13);
-			this.tbParserOptions.TabIndex = 1;
-			this.tbParserOptions.Text = "label1";
+			this.lbParserOptions.AutoSize = true;
+			this.lbParserOptions.Location = new System.Drawing.Point(3, 0);
+			this.lbParserOptions.Name = "lbParserOptions";
+			this.lbParserOptions.Size = new System.Drawing.Size(35, 13);
+			this.lbParserOptions.TabIndex = 1;
+			this.lbParserOptions.Text = "label1";
 			// 
 			// gbStartingYear
 			// 
@@ -492,12 +492,12 @@ namespace Zaltavex.ExchangeMigratorConsole.Gui.Forms.Wizard.Pages
 		private System.Windows.Forms.RichTextBox rtbReview;
 		private System.Windows.Forms.GroupBox gbLogLevel;
 		private System.Windows.Forms.TableLayoutPanel tableLayoutPanel2;
-		private System.Windows.Forms.Label tbLogLevel;
-		private System.Windows.Forms.ComboBox cbLogLevel;
+		private System.Windows.Forms.Label lbLogLevel;
+		private System.Windows.Forms.ComboBox comboLogLevel;
 		private System.Windows.Forms.GroupBox gbParserOptions;
 		private System.Windows.Forms.TableLayoutPanel tableLayoutPanel3;
-		private System.Windows.Forms.ComboBox cbParserOptions;
-		private System.Windows.Forms.Label tbParserOptions;
+		private System.Windows.Forms.ComboBox comboParserOptions;
+		private System.Windows.Forms.Label lbParserOptions;
 		private System.Windows.Forms.GroupBox gbStartingYear;
 		private System.Windows.Forms.TableLayoutPanel tableLayoutPanel4;
 		private System.Windows.Forms.Label lbStartingYear;

@@ -65,11 +65,11 @@ namespace
         /// </summary>
         private BindingSource BindDataSource( DataGridView view, object dataSource )
         {
-            var sourse = new BindingSource();
-            sourse.DataSource = dataSource;
+            var source = new BindingSource();
+            source.DataSource = dataSource;
 
-            view.DataSource = sourse;
-            return sourse;
+            view.DataSource = source;
+            return source;
         }
 
         /// <summary>

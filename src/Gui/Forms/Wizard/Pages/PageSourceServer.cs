@@ -143,9 +143,9 @@ namespace Zaltavex.ExchangeMigratorConsole.Gui.Forms.Wizard.Pages {
         private void OnBtnSetLdapFlags(object sender, EventArgs e) {
             // The flags are read back however the dialog was closed, so cancelling still takes
             // whatever value the dialog holds.
-            using (FormAdFlags ldapauthenticationTypes = new FormAdFlags(m_ldapAuthenticationTypes)) {
-                ldapauthenticationTypes.ShowDialog();
-                m_ldapAuthenticationTypes = ldapauthenticationTypes.LdapAuthenticationTypes;
+            using (FormAdFlags formAdFlags = new FormAdFlags(m_ldapAuthenticationTypes)) {
+                formAdFlags.ShowDialog();
+                m_ldapAuthenticationTypes = formAdFlags.LdapAuthenticationTypes;
                 SetFlags();
             }
         }
