@@ -83,9 +83,7 @@ namespace Zaltavex.ExchangeMigratorConsole.Tools
     public static bool CheckPathChars(string path, bool fullPath, List<char> additionalChars)
     {
       bool res = true;
-      string pathToCheck = path;
-      var invalidCharsTemp = Path.GetInvalidFileNameChars();
-      var invalidChars = new List<char>(invalidCharsTemp);
+      var invalidChars = new List<char>(Path.GetInvalidFileNameChars());
 
       if (additionalChars != null)
       {
@@ -116,7 +114,7 @@ namespace Zaltavex.ExchangeMigratorConsole.Tools
 
       foreach (char c in invalidChars)
       {
-        if (pathToCheck.Contains(c))
+        if (path.Contains(c))
         {
           res = false;
           break;
@@ -124,7 +122,7 @@ namespace Zaltavex.ExchangeMigratorConsole.Tools
       }
 
       // Rejected in every mode so a name cannot climb to a parent folder, e.g. "a..b" also fails.
-      if (pathToCheck.Contains(@".."))
+      if (path.Contains(@".."))
       {
         res = false;
       }

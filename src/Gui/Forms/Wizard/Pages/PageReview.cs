@@ -185,12 +185,10 @@ namespace Zaltavex.ExchangeMigratorConsole.Gui.Forms.Wizard.Pages
 			// domains, only "No domains found" is shown.
 			if (MigratorSettings.Instance.FoundDomains.Count != 0)
 			{
-				MigratedDomain mDomain;
-				foreach (var kvp in MigratorSettings.Instance.FoundDomains)
+				foreach (MigratedDomain mDomain in MigratorSettings.Instance.FoundDomains.Values)
 				{
-					mDomain = kvp.Value;
 					sb.AppendLine(string.Format("Selected domain: {0}", mDomain.Name));
-					sb.AppendLine(string.Format("Selected users:"));
+					sb.AppendLine("Selected users:");
 					// Each selected item is listed by its SourceAddress under the heading of its
 					// own domain.
 					foreach (ItemBase item in mDomain.SelectedItems)
